@@ -1,0 +1,123 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Welvivio.Hbim.DatabaseServices;
+using Microsoft.VisualC;
+using Teigha.Runtime;
+
+namespace ATL
+{
+	/// <summary>
+	/// Opaque 8-byte value whose copy and destruction are done by native code, so it must not be
+	/// copied or released by managed means.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, Size = 8)]
+	[NativeCppClass]
+	[DebugInfoInPDB]
+	[MiscellaneousBits(64)]
+	internal struct NativeValue
+	{
+		private long value;
+
+		/// <summary>
+		/// Copies through native code so that whatever the native value owns is handled correctly;
+		/// a raw byte copy would bypass that.
+		/// </summary>
+		[SpecialName]
+		public unsafe static void AssignFrom(NativeValue* destination, NativeValue* source)
+		{
+			Module1.xh(destination, source);
+		}
+
+		[SpecialName]
+		public unsafe static void Destroy(NativeValue* target)
+		{
+			Module1.vp(target);
+		}
+	}
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 24)]
+[MiscellaneousBits(64)]
+[NativeCppClass]
+[DebugInfoInPDB]
+internal struct CHbDuctBank
+{
+	private long data;
+}
+
+namespace Welvivio.Hbim.DatabaseServices
+{
+	/// <summary>
+	/// Managed wrapper over a native duct bank; every property reads or writes the native object
+	/// directly, with nothing cached on the managed side.
+	/// </summary>
+	public class DuctBank : Segment
+	{
+		public unsafe double Width
+		{
+			get
+			{
+				return Module1.uq(this.GetImpObj());
+			}
+			set
+			{
+				Module1.up(this.GetImpObj(), value);
+			}
+		}
+
+		public unsafe double Height
+		{
+			get
+			{
+				return Module1.uo(this.GetImpObj());
+			}
+			set
+			{
+				Module1.un(this.GetImpObj(), value);
+			}
+		}
+
+		/// <summary>
+		/// Passed to native code unchanged; zero or negative counts are not rejected here.
+		/// </summary>
+		public unsafe int NumHoles
+		{
+			get
+			{
+				return Module1.um(this.GetImpObj());
+			}
+			set
+			{
+				Module1.ul(this.GetImpObj(), value);
+			}
+		}
+
+		public unsafe double HoleDiameter
+		{
+			get
+			{
+				return Module1.uk(this.GetImpObj());
+			}
+			set
+			{
+				Module1.uj(this.GetImpObj(), value);
+			}
+		}
+
+		public DuctBank(IntPtr unmanagedPointer, [MarshalAs(UnmanagedType.U1)] bool bAutoDelete)
+			: base(unmanagedPointer, bAutoDelete)
+		{
+		}
+
+		/// <summary>
+		/// Reinterprets the wrapped handle as the native type; the handle must really point to a
+		/// duct bank, or every property call touches the wrong memory.
+		/// </summary>
+		internal unsafe CHbDuctBank* GetImpObj()
+		{
+			IntPtr p = base.UnmanagedObject;
+			return (CHbDuctBank*)(p.ToPointer());
+		}
+	}
+}
