@@ -98,6 +98,15 @@ internal struct CHbPipeSystemDef
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 24)]
+[NativeCppClass]
+[MiscellaneousBits(64)]
+[DebugInfoInPDB]
+internal struct CHbSystemDef
+{
+	private long data;
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 24)]
 [DebugInfoInPDB]
 [NativeCppClass]
 [MiscellaneousBits(64)]
