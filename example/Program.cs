@@ -9,9 +9,10 @@ internal static class Program
 {
 	private static void Main()
 	{
-		PipeSystemDef systemDef = new PipeSystemDef(Pipe.HandleTable.Open(new Pipe.CHbPipeSystemDef { SystemType = Pipe.SystemType.eSewageSystem, Categories = { new Pipe.CHbPipeCategory(), new Pipe.CHbPipeCategory() } }), true);
+		Pipe.CHbPipeCategory nativeCategory = new Pipe.CHbPipeCategory();
+		PipeSystemDef systemDef = new PipeSystemDef(Pipe.HandleTable.Open(new Pipe.CHbPipeSystemDef { SystemType = Pipe.SystemType.eSewageSystem, Categories = { nativeCategory, new Pipe.CHbPipeCategory() } }), true);
 		Console.WriteLine("System definition: {0}, {1} pipe categories", systemDef.SystemType, systemDef.NumPipeCategories());
-		PipeCategory category = new PipeCategory(Pipe.HandleTable.Open(new Pipe.CHbPipeCategory()), true);
+		PipeCategory category = new PipeCategory(Pipe.HandleTable.Open(nativeCategory), true);
 		category.PipeType = PipeType.eGeneralPipe;
 		Console.WriteLine("Pipe category: {0}", category.PipeType);
 
