@@ -1,5 +1,5 @@
 // Stand-in for the native pipe library's enums: the values match the managed enums in
-// src/Welvivio/Hbim/DatabaseServices/ExceptionTypes.cs, which the wrappers convert by a plain cast;
+// src/Welvivio/Hbim/DatabaseServices/Enums.cs, which the wrappers convert by a plain cast;
 // members are listed only where the native code or its host names them.
 namespace Pipe
 {
