@@ -1,6 +1,6 @@
 using System;
 using ATL;
-using b;
+using CrtImplementationDetails;
 
 /// <summary>
 /// The native functions that the wrappers call: each reaches the native object behind the pointer

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using ATL;
-using b;
+using CrtImplementationDetails;
 using Xunit;
 
 namespace Tests

@@ -3,7 +3,7 @@ using System.Runtime.Serialization;
 using System.Security;
 using System.Security.Permissions;
 
-namespace b
+namespace CrtImplementationDetails
 {
 	/// <summary>
 	/// Carries both the original load failure (InnerException) and a later failure raised while

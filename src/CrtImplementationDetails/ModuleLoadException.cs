@@ -3,7 +3,7 @@ using System.Runtime.Serialization;
 using System.Security;
 using System.Security.Permissions;
 
-namespace b
+namespace CrtImplementationDetails
 {
 	/// <summary>
 	/// Raised when the mixed-mode module fails to load; the message holds the cause.
