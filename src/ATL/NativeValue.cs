@@ -23,13 +23,13 @@ namespace ATL
 		[SpecialName]
 		public unsafe static void AssignFrom(NativeValue* destination, NativeValue* source)
 		{
-			Module1.xh(destination, source);
+			Module1.AssignFrom(destination, source);
 		}
 
 		[SpecialName]
 		public unsafe static void Destroy(NativeValue* target)
 		{
-			Module1.vp(target);
+			Module1.Destroy(target);
 		}
 	}
 }

@@ -26,11 +26,11 @@ namespace Welvivio.Hbim.DatabaseServices
 		{
 			get
 			{
-				return Module1.uq(this.GetImpObj());
+				return Module1.GetWidth(this.GetImpObj());
 			}
 			set
 			{
-				Module1.up(this.GetImpObj(), value);
+				Module1.SetWidth(this.GetImpObj(), value);
 			}
 		}
 
@@ -38,11 +38,11 @@ namespace Welvivio.Hbim.DatabaseServices
 		{
 			get
 			{
-				return Module1.uo(this.GetImpObj());
+				return Module1.GetHeight(this.GetImpObj());
 			}
 			set
 			{
-				Module1.un(this.GetImpObj(), value);
+				Module1.SetHeight(this.GetImpObj(), value);
 			}
 		}
 
@@ -53,11 +53,11 @@ namespace Welvivio.Hbim.DatabaseServices
 		{
 			get
 			{
-				return Module1.um(this.GetImpObj());
+				return Module1.GetNumHoles(this.GetImpObj());
 			}
 			set
 			{
-				Module1.ul(this.GetImpObj(), value);
+				Module1.SetNumHoles(this.GetImpObj(), value);
 			}
 		}
 
@@ -65,11 +65,11 @@ namespace Welvivio.Hbim.DatabaseServices
 		{
 			get
 			{
-				return Module1.uk(this.GetImpObj());
+				return Module1.GetHoleDiameter(this.GetImpObj());
 			}
 			set
 			{
-				Module1.uj(this.GetImpObj(), value);
+				Module1.SetHoleDiameter(this.GetImpObj(), value);
 			}
 		}
 

@@ -126,11 +126,11 @@ namespace Welvivio.Hbim.DatabaseServices
 		{
 			get
 			{
-				return Module1.vv(this.GetImpObj());
+				return Module1.GetRotation(this.GetImpObj());
 			}
 			set
 			{
-				Module1.vu(this.GetImpObj(), value);
+				Module1.SetRotation(this.GetImpObj(), value);
 			}
 		}
 
@@ -139,12 +139,12 @@ namespace Welvivio.Hbim.DatabaseServices
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				return Module1.vn(this.GetImpObj());
+				return Module1.GetIsCustomSize(this.GetImpObj());
 			}
 			[param: MarshalAs(UnmanagedType.U1)]
 			set
 			{
-				Module1.vm(this.GetImpObj(), value);
+				Module1.SetIsCustomSize(this.GetImpObj(), value);
 			}
 		}
 
@@ -170,18 +170,18 @@ namespace Welvivio.Hbim.DatabaseServices
 		/// </summary>
 		public unsafe OdDb.UnitsValue UnitsValue()
 		{
-			return Module1.yh(this.GetImpObj());
+			return Module1.UnitsValue(this.GetImpObj());
 		}
 
 		public unsafe ConnectionType ConnectionType
 		{
 			get
 			{
-				return (ConnectionType)Module1.ye(this.GetImpObj());
+				return (ConnectionType)Module1.GetConnectionType(this.GetImpObj());
 			}
 			set
 			{
-				Module1.yd(this.GetImpObj(), (global::Pipe.ConnectionType)value);
+				Module1.SetConnectionType(this.GetImpObj(), (global::Pipe.ConnectionType)value);
 			}
 		}
 
@@ -189,11 +189,11 @@ namespace Welvivio.Hbim.DatabaseServices
 		{
 			get
 			{
-				return Module1.xc(this.GetImpObj());
+				return Module1.GetNominalDiameter(this.GetImpObj());
 			}
 			set
 			{
-				Module1.xb(this.GetImpObj(), value);
+				Module1.SetNominalDiameter(this.GetImpObj(), value);
 			}
 		}
 
@@ -205,12 +205,12 @@ namespace Welvivio.Hbim.DatabaseServices
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				return Module1.xa(this.GetImpObj());
+				return Module1.GetUseOffset(this.GetImpObj());
 			}
 			[param: MarshalAs(UnmanagedType.U1)]
 			set
 			{
-				Module1.wz(this.GetImpObj(), value);
+				Module1.SetUseOffset(this.GetImpObj(), value);
 			}
 		}
 
@@ -218,11 +218,11 @@ namespace Welvivio.Hbim.DatabaseServices
 		{
 			get
 			{
-				return Module1.wy(this.GetImpObj());
+				return Module1.GetOffset(this.GetImpObj());
 			}
 			set
 			{
-				Module1.wx(this.GetImpObj(), value);
+				Module1.SetOffset(this.GetImpObj(), value);
 			}
 		}
 
@@ -234,11 +234,11 @@ namespace Welvivio.Hbim.DatabaseServices
 		{
 			get
 			{
-				return Module1.wu(this.GetImpObj());
+				return Module1.GetSrcConnector(this.GetImpObj());
 			}
 			set
 			{
-				Module1.wt(this.GetImpObj(), value);
+				Module1.SetSrcConnector(this.GetImpObj(), value);
 			}
 		}
 
@@ -246,11 +246,11 @@ namespace Welvivio.Hbim.DatabaseServices
 		{
 			get
 			{
-				return Module1.ws(this.GetImpObj());
+				return Module1.GetDestConnector(this.GetImpObj());
 			}
 			set
 			{
-				Module1.wr(this.GetImpObj(), value);
+				Module1.SetDestConnector(this.GetImpObj(), value);
 			}
 		}
 
@@ -274,11 +274,11 @@ namespace Welvivio.Hbim.DatabaseServices
 		{
 			get
 			{
-				return Module1.wn(this.GetImpObj());
+				return Module1.GetNominalDiameter(this.GetImpObj());
 			}
 			set
 			{
-				Module1.wm(this.GetImpObj(), value);
+				Module1.SetNominalDiameter(this.GetImpObj(), value);
 			}
 		}
 
@@ -286,11 +286,11 @@ namespace Welvivio.Hbim.DatabaseServices
 		{
 			get
 			{
-				return Module1.wl(this.GetImpObj());
+				return Module1.GetOuterDiameter(this.GetImpObj());
 			}
 			set
 			{
-				Module1.wk(this.GetImpObj(), value);
+				Module1.SetOuterDiameter(this.GetImpObj(), value);
 			}
 		}
 
@@ -298,18 +298,18 @@ namespace Welvivio.Hbim.DatabaseServices
 		{
 			get
 			{
-				return Module1.wj(this.GetImpObj());
+				return Module1.GetWallThickness(this.GetImpObj());
 			}
 			set
 			{
-				Module1.wi(this.GetImpObj(), value);
+				Module1.SetWallThickness(this.GetImpObj(), value);
 			}
 		}
 
 		/// <summary>
 		/// Reads the current native count and may change after UpdateConnectors runs.
 		/// </summary>
-		public unsafe int ConnectorCount => Module1.wf(this.GetImpObj());
+		public unsafe int ConnectorCount => Module1.GetConnectorCount(this.GetImpObj());
 
 		public Pipe(IntPtr unmanagedPointer, [MarshalAs(UnmanagedType.U1)] bool bAutoDelete)
 			: base(unmanagedPointer, bAutoDelete)
@@ -321,7 +321,7 @@ namespace Welvivio.Hbim.DatabaseServices
 		/// </summary>
 		public unsafe OdResult UpdateConnectors()
 		{
-			return Module1.vz(this.GetImpObj());
+			return Module1.UpdateConnectors(this.GetImpObj());
 		}
 
 		internal unsafe CHbPipe* GetImpObj()
@@ -345,11 +345,11 @@ namespace Welvivio.Hbim.DatabaseServices
 		{
 			get
 			{
-				return (PipeType)Module1.xk(this.GetImpObj());
+				return (PipeType)Module1.GetPipeType(this.GetImpObj());
 			}
 			set
 			{
-				Module1.xj(this.GetImpObj(), (global::Pipe.PipeType)value);
+				Module1.SetPipeType(this.GetImpObj(), (global::Pipe.PipeType)value);
 			}
 		}
 
@@ -373,11 +373,11 @@ namespace Welvivio.Hbim.DatabaseServices
 		{
 			get
 			{
-				return (MaterialType)Module1.ya(this.GetImpObj());
+				return (MaterialType)Module1.GetMaterialType(this.GetImpObj());
 			}
 			set
 			{
-				Module1.xz(this.GetImpObj(), (global::Pipe.MaterialType)value);
+				Module1.SetMaterialType(this.GetImpObj(), (global::Pipe.MaterialType)value);
 			}
 		}
 
@@ -385,7 +385,7 @@ namespace Welvivio.Hbim.DatabaseServices
 		/// Hides nothing from Pipe, since the two are on separate branches; the same name reads a
 		/// different native call.
 		/// </summary>
-		public unsafe int ConnectorCount => Module1.xy(this.GetImpObj());
+		public unsafe int ConnectorCount => Module1.GetConnectorCount(this.GetImpObj());
 
 		protected PipeConnectable(IntPtr unmanagedPointer, [MarshalAs(UnmanagedType.U1)] bool bAutoDelete)
 			: base(unmanagedPointer, bAutoDelete)
@@ -404,11 +404,11 @@ namespace Welvivio.Hbim.DatabaseServices
 		{
 			get
 			{
-				return (FittingType)Module1.ym(this.GetImpObj());
+				return (FittingType)Module1.GetFittingType(this.GetImpObj());
 			}
 			set
 			{
-				Module1.yl(this.GetImpObj(), (global::Pipe.FittingType)value);
+				Module1.SetFittingType(this.GetImpObj(), (global::Pipe.FittingType)value);
 			}
 		}
 
@@ -442,11 +442,11 @@ namespace Welvivio.Hbim.DatabaseServices
 		{
 			get
 			{
-				return (SystemType)Module1.ys(this.GetImpObj());
+				return (SystemType)Module1.GetSystemType(this.GetImpObj());
 			}
 			set
 			{
-				Module1.yr(this.GetImpObj(), (global::Pipe.SystemType)value);
+				Module1.SetSystemType(this.GetImpObj(), (global::Pipe.SystemType)value);
 			}
 		}
 
@@ -461,17 +461,17 @@ namespace Welvivio.Hbim.DatabaseServices
 		/// </summary>
 		public unsafe int NumPipeCategories()
 		{
-			return Module1.yz(this.GetImpObj());
+			return Module1.NumPipeCategories(this.GetImpObj());
 		}
 
 		public unsafe void RemovePipeCategoryAt(int index)
 		{
-			Module1.yu(this.GetImpObj(), index);
+			Module1.RemovePipeCategoryAt(this.GetImpObj(), index);
 		}
 
 		public unsafe void RemoveAllPipeCategory()
 		{
-			Module1.yt(this.GetImpObj());
+			Module1.RemoveAllPipeCategory(this.GetImpObj());
 		}
 
 		internal unsafe CHbPipeSystemDef* GetImpObj()
@@ -486,11 +486,11 @@ namespace Welvivio.Hbim.DatabaseServices
 		{
 			get
 			{
-				return (ValveType)Module1.zi(this.GetImpObj());
+				return (ValveType)Module1.GetValveType(this.GetImpObj());
 			}
 			set
 			{
-				Module1.zh(this.GetImpObj(), (global::Pipe.ValveType)value);
+				Module1.SetValveType(this.GetImpObj(), (global::Pipe.ValveType)value);
 			}
 		}
 
@@ -498,11 +498,11 @@ namespace Welvivio.Hbim.DatabaseServices
 		{
 			get
 			{
-				return Module1.zg(this.GetImpObj());
+				return Module1.GetNominalDiameter(this.GetImpObj());
 			}
 			set
 			{
-				Module1.zf(this.GetImpObj(), value);
+				Module1.SetNominalDiameter(this.GetImpObj(), value);
 			}
 		}
 
@@ -513,11 +513,11 @@ namespace Welvivio.Hbim.DatabaseServices
 		{
 			get
 			{
-				return Module1.ze(this.GetImpObj());
+				return Module1.GetLength(this.GetImpObj());
 			}
 			set
 			{
-				Module1.zd(this.GetImpObj(), value);
+				Module1.SetLength(this.GetImpObj(), value);
 			}
 		}
 

@@ -20,7 +20,7 @@ namespace Welvivio.Hbim.DatabaseServices
 	/// </summary>
 	public abstract class PipingServiceMember : HbEntity
 	{
-		public unsafe SystemType SystemType => (SystemType)Module1.zq(this.GetImpObj());
+		public unsafe SystemType SystemType => (SystemType)Module1.GetSystemType(this.GetImpObj());
 
 		protected PipingServiceMember(IntPtr unmanagedPointer, [MarshalAs(UnmanagedType.U1)] bool bAutoDelete)
 			: base(unmanagedPointer, bAutoDelete)
@@ -33,12 +33,12 @@ namespace Welvivio.Hbim.DatabaseServices
 		/// </summary>
 		public unsafe OdResult SetDefaultLayer()
 		{
-			return Module1.zn(this.GetImpObj());
+			return Module1.SetDefaultLayer(this.GetImpObj());
 		}
 
 		public unsafe OdResult UpdateModel()
 		{
-			return Module1.zm(this.GetImpObj());
+			return Module1.UpdateModel(this.GetImpObj());
 		}
 
 		internal unsafe CHbPipingServiceMember* GetImpObj()

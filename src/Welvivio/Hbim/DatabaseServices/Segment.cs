@@ -216,23 +216,23 @@ namespace Welvivio.Hbim.DatabaseServices
 		/// MaterialType, CurveType, Slope and Length are read-only here, so they cannot be set
 		/// directly through this class.
 		/// </summary>
-		public unsafe MaterialType MaterialType => (MaterialType)Module1.aaz(this.GetImpObj());
+		public unsafe MaterialType MaterialType => (MaterialType)Module1.GetMaterialType(this.GetImpObj());
 
-		public unsafe CurveType CurveType => (CurveType)Module1.aav(this.GetImpObj());
+		public unsafe CurveType CurveType => (CurveType)Module1.GetCurveType(this.GetImpObj());
 
-		public unsafe double Slope => Module1.aaq(this.GetImpObj());
+		public unsafe double Slope => Module1.GetSlope(this.GetImpObj());
 
-		public unsafe double Length => Module1.aap(this.GetImpObj());
+		public unsafe double Length => Module1.GetLength(this.GetImpObj());
 
 		public unsafe double Radius
 		{
 			get
 			{
-				return Module1.aaj(this.GetImpObj());
+				return Module1.GetRadius(this.GetImpObj());
 			}
 			set
 			{
-				Module1.aai(this.GetImpObj(), value);
+				Module1.SetRadius(this.GetImpObj(), value);
 			}
 		}
 
@@ -240,11 +240,11 @@ namespace Welvivio.Hbim.DatabaseServices
 		{
 			get
 			{
-				return Module1.aah(this.GetImpObj());
+				return Module1.GetStartAngle(this.GetImpObj());
 			}
 			set
 			{
-				Module1.aag(this.GetImpObj(), value);
+				Module1.SetStartAngle(this.GetImpObj(), value);
 			}
 		}
 
@@ -252,11 +252,11 @@ namespace Welvivio.Hbim.DatabaseServices
 		{
 			get
 			{
-				return Module1.aaf(this.GetImpObj());
+				return Module1.GetEndAngle(this.GetImpObj());
 			}
 			set
 			{
-				Module1.aae(this.GetImpObj(), value);
+				Module1.SetEndAngle(this.GetImpObj(), value);
 			}
 		}
 
@@ -264,11 +264,11 @@ namespace Welvivio.Hbim.DatabaseServices
 		{
 			get
 			{
-				return Module1.aab(this.GetImpObj());
+				return Module1.GetStartElevOffset(this.GetImpObj());
 			}
 			set
 			{
-				Module1.aaa(this.GetImpObj(), value);
+				Module1.SetStartElevOffset(this.GetImpObj(), value);
 			}
 		}
 
@@ -276,11 +276,11 @@ namespace Welvivio.Hbim.DatabaseServices
 		{
 			get
 			{
-				return Module1.zz(this.GetImpObj());
+				return Module1.GetEndElevOffset(this.GetImpObj());
 			}
 			set
 			{
-				Module1.zy(this.GetImpObj(), value);
+				Module1.SetEndElevOffset(this.GetImpObj(), value);
 			}
 		}
 
@@ -292,11 +292,11 @@ namespace Welvivio.Hbim.DatabaseServices
 		{
 			get
 			{
-				return (FlowDirection)Module1.zx(this.GetImpObj());
+				return (FlowDirection)Module1.GetFlowDirection(this.GetImpObj());
 			}
 			set
 			{
-				Module1.zw(this.GetImpObj(), (global::Pipe.FlowDirection)value);
+				Module1.SetFlowDirection(this.GetImpObj(), (global::Pipe.FlowDirection)value);
 			}
 		}
 
@@ -311,7 +311,7 @@ namespace Welvivio.Hbim.DatabaseServices
 		/// </summary>
 		public static double ConvertElev(ElevType from, ElevType to, double elev, double outerDiameter, double wallThickness, SystemType systemType)
 		{
-			return Module1.zt((global::Pipe.ElevType)from, (global::Pipe.ElevType)to, elev, outerDiameter, wallThickness, (global::Pipe.SystemType)systemType);
+			return Module1.ConvertElev((global::Pipe.ElevType)from, (global::Pipe.ElevType)to, elev, outerDiameter, wallThickness, (global::Pipe.SystemType)systemType);
 		}
 
 		/// <summary>
@@ -333,11 +333,11 @@ namespace Welvivio.Hbim.DatabaseServices
 		{
 			get
 			{
-				return (CableType)Module1.ub(this.GetImpObj());
+				return (CableType)Module1.GetCableType(this.GetImpObj());
 			}
 			set
 			{
-				Module1.ua(this.GetImpObj(), (global::Pipe.CableType)value);
+				Module1.SetCableType(this.GetImpObj(), (global::Pipe.CableType)value);
 			}
 		}
 
@@ -345,11 +345,11 @@ namespace Welvivio.Hbim.DatabaseServices
 		{
 			get
 			{
-				return Module1.ui(this.GetImpObj());
+				return Module1.GetDiameter(this.GetImpObj());
 			}
 			set
 			{
-				Module1.uh(this.GetImpObj(), value);
+				Module1.SetDiameter(this.GetImpObj(), value);
 			}
 		}
 
