@@ -49,14 +49,7 @@ namespace CrtImplementationDetails
 		{
 			string innerText = (InnerException != null) ? InnerException.ToString() : string.Empty;
 			string nestedText = (NestedException != null) ? NestedException.ToString() : string.Empty;
-			object[] args = new object[4]
-			{
-				GetType(),
-				Message ?? string.Empty,
-				innerText ?? string.Empty,
-				nestedText ?? string.Empty
-			};
-			return string.Format(formatString, args);
+			return string.Format(formatString, GetType(), Message ?? string.Empty, innerText ?? string.Empty, nestedText ?? string.Empty);
 		}
 
 		/// <summary>

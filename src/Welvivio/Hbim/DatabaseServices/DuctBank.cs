@@ -84,8 +84,7 @@ namespace Welvivio.Hbim.DatabaseServices
 		/// </summary>
 		internal unsafe CHbDuctBank* GetImpObj()
 		{
-			IntPtr p = base.UnmanagedObject;
-			return (CHbDuctBank*)(p.ToPointer());
+			return (CHbDuctBank*)base.UnmanagedObject.ToPointer();
 		}
 	}
 }

@@ -155,8 +155,7 @@ namespace Welvivio.Hbim.DatabaseServices
 
 		internal unsafe CHbPart* GetImpObj()
 		{
-			IntPtr p = base.UnmanagedObject;
-			return (CHbPart*)(p.ToPointer());
+			return (CHbPart*)base.UnmanagedObject.ToPointer();
 		}
 	}
 	/// <summary>
@@ -261,8 +260,7 @@ namespace Welvivio.Hbim.DatabaseServices
 
 		internal unsafe CHbPipeConnector* GetImpObj()
 		{
-			IntPtr p = base.UnmanagedObject;
-			return (CHbPipeConnector*)(p.ToPointer());
+			return (CHbPipeConnector*)base.UnmanagedObject.ToPointer();
 		}
 	}
 	/// <summary>
@@ -326,8 +324,7 @@ namespace Welvivio.Hbim.DatabaseServices
 
 		internal unsafe CHbPipe* GetImpObj()
 		{
-			IntPtr p = base.UnmanagedObject;
-			return (CHbPipe*)(p.ToPointer());
+			return (CHbPipe*)base.UnmanagedObject.ToPointer();
 		}
 	}
 	/// <summary>
@@ -360,8 +357,7 @@ namespace Welvivio.Hbim.DatabaseServices
 
 		internal unsafe CHbPipeCategory* GetImpObj()
 		{
-			IntPtr p = base.UnmanagedObject;
-			return (CHbPipeCategory*)(p.ToPointer());
+			return (CHbPipeCategory*)base.UnmanagedObject.ToPointer();
 		}
 	}
 	/// <summary>
@@ -394,8 +390,7 @@ namespace Welvivio.Hbim.DatabaseServices
 
 		internal unsafe CHbPipeConnectable* GetImpObj()
 		{
-			IntPtr p = base.UnmanagedObject;
-			return (CHbPipeConnectable*)(p.ToPointer());
+			return (CHbPipeConnectable*)base.UnmanagedObject.ToPointer();
 		}
 	}
 	public class PipeFitting : PipeConnectable
@@ -419,8 +414,7 @@ namespace Welvivio.Hbim.DatabaseServices
 
 		internal unsafe CHbPipeFitting* GetImpObj()
 		{
-			IntPtr p = base.UnmanagedObject;
-			return (CHbPipeFitting*)(p.ToPointer());
+			return (CHbPipeFitting*)base.UnmanagedObject.ToPointer();
 		}
 	}
 	public abstract class SystemDef : DictRecord
@@ -432,8 +426,7 @@ namespace Welvivio.Hbim.DatabaseServices
 
 		internal unsafe CHbSystemDef* GetImpObj()
 		{
-			IntPtr p = base.UnmanagedObject;
-			return (CHbSystemDef*)(p.ToPointer());
+			return (CHbSystemDef*)base.UnmanagedObject.ToPointer();
 		}
 	}
 	public class PipeSystemDef : SystemDef
@@ -476,8 +469,7 @@ namespace Welvivio.Hbim.DatabaseServices
 
 		internal unsafe CHbPipeSystemDef* GetImpObj()
 		{
-			IntPtr p = base.UnmanagedObject;
-			return (CHbPipeSystemDef*)(p.ToPointer());
+			return (CHbPipeSystemDef*)base.UnmanagedObject.ToPointer();
 		}
 	}
 	public class PipeValve : PipeConnectable
@@ -528,8 +520,7 @@ namespace Welvivio.Hbim.DatabaseServices
 
 		internal unsafe CHbPipeValve* GetImpObj()
 		{
-			IntPtr p = base.UnmanagedObject;
-			return (CHbPipeValve*)(p.ToPointer());
+			return (CHbPipeValve*)base.UnmanagedObject.ToPointer();
 		}
 	}
 }

@@ -43,8 +43,7 @@ namespace Welvivio.Hbim.DatabaseServices
 
 		internal unsafe CHbPipingServiceMember* GetImpObj()
 		{
-			IntPtr p = base.UnmanagedObject;
-			return (CHbPipingServiceMember*)(p.ToPointer());
+			return (CHbPipingServiceMember*)base.UnmanagedObject.ToPointer();
 		}
 	}
 }

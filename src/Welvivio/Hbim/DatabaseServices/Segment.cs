@@ -320,8 +320,7 @@ namespace Welvivio.Hbim.DatabaseServices
 		/// </summary>
 		internal unsafe CHbSegment* GetImpObj()
 		{
-			IntPtr p = base.UnmanagedObject;
-			return (CHbSegment*)(p.ToPointer());
+			return (CHbSegment*)base.UnmanagedObject.ToPointer();
 		}
 	}
 	/// <summary>
@@ -360,8 +359,7 @@ namespace Welvivio.Hbim.DatabaseServices
 
 		internal unsafe CHbCable* GetImpObj()
 		{
-			IntPtr p = base.UnmanagedObject;
-			return (CHbCable*)(p.ToPointer());
+			return (CHbCable*)base.UnmanagedObject.ToPointer();
 		}
 	}
 }
